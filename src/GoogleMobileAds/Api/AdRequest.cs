@@ -1,0 +1,12 @@
+namespace GoogleMobileAds.Api
+{
+	public class AdRequest
+	{
+		public class Builder
+		{
+			public AdRequest Build () {
+				return new AdRequest ();
+			}
+		}
+	}
+}
