@@ -59,6 +59,7 @@ public class AdMobeController : MonoBehaviour
 		this.interstitial = new InterstitialAd(adUnitId);
 		this.interstitial.AdLoaded += HandleInterstitialAdLoaded;
 		this.interstitial.AdClosed += HandleInterstitialAdClosed;
+		this.interstitial.AdFailedToLoad += HandleInterstitialAdFailedToLoad;
 
 		this.LoadInterstitial ();
 	}
@@ -111,6 +112,17 @@ public class AdMobeController : MonoBehaviour
 			InterstitialShow ();
 		}
 		showIntafterLoad = false;
+	}
+
+	public void HandleInterstitialAdFailedToLoad (object sender, AdFailedToLoadEventArgs args)
+	{
+		HandleAdFailedToLoad (sender, args);
+
+		// No ad comes for a waiting request, so its callback runs now.
+		if (showIntafterLoad) {
+			showIntafterLoad = false;
+			HandleInterstitialAdClosed (sender, args);
+		}
 	}
 	
 	public void HandleInterstitialAdClosed(object sender, System.EventArgs args)

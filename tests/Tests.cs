@@ -92,9 +92,8 @@ public class Tests : IDisposable
 		for (int i = 0; i < 4; i++)
 			PlayerPrefs.SetString ("person_name_" + i, "P" + i);
 		PlayerPrefs.SetInt ("person count", 4);
-		MainController main = Start ();
+		MainController main = Start (NetworkReachability.NotReachable);
 		PersonElement pe = Scene.Points (main) [0];
-		Application.internetReachability = NetworkReachability.NotReachable;
 		pe.Btn_Person_Click ();
 		Assert.False (main.pnlAD.activeSelf);
 
@@ -105,12 +104,23 @@ public class Tests : IDisposable
 		Assert.False (main.pnlAD.activeSelf);
 		Assert.Equal ("?", Label (pe));
 
+		// An ad that fails to load still reveals.
 		pe.Btn_Person_Click ();
+		Application.internetReachability = NetworkReachability.NotReachable;
 		main.Btn_AD_YES_Click ();
-		Assert.Equal (2, Count ("Interstitial shown"));
+		Player.Frame (0);
+		Assert.Equal (0, Count ("Interstitial shown"));
 		Assert.Equal ("P" + pe.id, Label (pe));
 		PlayerPrefs.path = prefs;
 		Assert.Equal (1, PlayerPrefs.GetInt ("person_vis_" + pe.id));
+
+		MainController.persons [pe.id].visible = false;
+		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		pe.Btn_Person_Click ();
+		main.Btn_AD_YES_Click ();
+		Player.Frame (0);
+		Assert.Equal (1, Count ("Interstitial shown"));
+		Assert.True (MainController.persons [pe.id].visible);
 	}
 
 	[Fact]
@@ -119,6 +129,7 @@ public class Tests : IDisposable
 		for (int change = 1; change <= 13; change++) {
 			Assert.Equal (change < 4 ? 1 : 2, Count ("Interstitial shown"));
 			main.Btn_Nearest_Click ();
+			Player.Frame (0);
 		}
 		Assert.Equal (3, Count ("Interstitial shown"));
 	}
@@ -156,7 +167,8 @@ public class Tests : IDisposable
 	[Fact]
 	public void ABannerThatFailsToLoadPrintsTheMessage () {
 		Start (NetworkReachability.NotReachable);
-		Assert.Contains ("Interstitial Failed to load: ", output.ToString ());
+		// One for the banner, two for the interstitial loads at start.
+		Assert.Equal (3, Count ("Interstitial Failed to load: "));
 		Assert.Equal (0, Count ("shown"));
 	}
 }

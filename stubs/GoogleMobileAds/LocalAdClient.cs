@@ -1,5 +1,6 @@
 // Stands in for the native ad layer and the ad network, an ad service that isn't rebuilt: ads
-// load at once while this machine has a network, and an interstitial is closed as soon as shown.
+// load by the end of the frame while this machine has a network, and an interstitial is closed
+// as soon as shown.
 namespace GoogleMobileAds.Common
 {
 	using System;
@@ -24,14 +25,16 @@ namespace GoogleMobileAds.Common
 		}
 
 		public void LoadAd (AdRequest request) {
-			if (Application.internetReachability == NetworkReachability.NotReachable) {
-				listener.FireAdFailedToLoad ("no network");
-				return;
-			}
-			loaded = true;
-			if (bannerPosition != null)
-				Console.WriteLine ("Banner shown at " + bannerPosition);
-			listener.FireAdLoaded ();
+			Player.later += () => {
+				if (Application.internetReachability == NetworkReachability.NotReachable) {
+					listener.FireAdFailedToLoad ("no network");
+					return;
+				}
+				loaded = true;
+				if (bannerPosition != null)
+					Console.WriteLine ("Banner shown at " + bannerPosition);
+				listener.FireAdLoaded ();
+			};
 		}
 
 		public bool IsLoaded () => loaded;

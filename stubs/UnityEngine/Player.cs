@@ -15,13 +15,22 @@ namespace UnityEngine
 		internal static List<Component> components = new List<Component> ();
 
 		/// <summary>
-		/// Drops every component, so that a scene built next starts from none.
+		/// What a service hands back later, such as an ad's load result.
 		/// </summary>
-		public static void Clear () => components.Clear ();
+		internal static Action later;
+
+		/// <summary>
+		/// Drops every component and answer, so that a scene built next starts from none.
+		/// </summary>
+		public static void Clear () {
+			components.Clear ();
+			later = null;
+		}
 
 		/// <summary>
 		/// Plays one frame with key held down: Awake once for each new component, then, on active
-		/// objects, Start once and Update, all in the order the components were made.
+		/// objects, Start once and Update, all in the order the components were made, and last
+		/// the answers that came in.
 		/// </summary>
 		public static void Frame (float deltaTime, KeyCode key = KeyCode.None) {
 			Time.deltaTime = deltaTime;
@@ -41,6 +50,11 @@ namespace UnityEngine
 					}
 					Call (component, "Update");
 				}
+			}
+			while (later != null) {
+				Action due = later;
+				later = null;
+				due ();
 			}
 		}
 

@@ -9,6 +9,7 @@ namespace GoogleMobileAds.Api
 
 		public event EventHandler AdLoaded;
 		public event EventHandler AdClosed;
+		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
 
 		public InterstitialAd (string adUnitId) {
 			client = new LocalAdClient (this);
@@ -32,6 +33,7 @@ namespace GoogleMobileAds.Api
 		}
 
 		void IAdListener.FireAdFailedToLoad (string message) {
+			AdFailedToLoad?.Invoke (this, new AdFailedToLoadEventArgs { Message = message });
 		}
 
 		void IAdListener.FireAdOpened () {
