@@ -37,10 +37,8 @@ public class AdMobeController : MonoBehaviour
 	}
 
 	private void RequestBanner() {
-		string adUnitId = idBaner;
-
 		// Create a smart banner at the top of the screen.
-		bannerView = new BannerView (adUnitId, AdSize.SmartBanner, AdPosition.Top);
+		bannerView = new BannerView (idBaner, AdSize.SmartBanner, AdPosition.Top);
 
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder()
@@ -54,9 +52,8 @@ public class AdMobeController : MonoBehaviour
 
 	void InitInterstitial()
 	{
-		string adUnitId = idInterstitial;
 		// Initialize an InterstitialAd.
-		this.interstitial = new InterstitialAd(adUnitId);
+		this.interstitial = new InterstitialAd(idInterstitial);
 		this.interstitial.AdLoaded += HandleInterstitialAdLoaded;
 		this.interstitial.AdClosed += HandleInterstitialAdClosed;
 		this.interstitial.AdFailedToLoad += HandleInterstitialAdFailedToLoad;

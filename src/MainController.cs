@@ -203,8 +203,6 @@ public class MainController : MonoBehaviour
 
 	int CreateDataBase ()
 	{
-		int result = 0;
-
 		// Split keeps empty entries, so a trailing ';' adds an empty name.
 		string[] names = txtPersons.text.Split (new char[2]{ ';', ';' });
 		for (int i = 0; i < names.Length; i++) {
@@ -214,9 +212,8 @@ public class MainController : MonoBehaviour
 		}
 		PlayerPrefs.SetInt ("person count", names.Length);
 		PlayerPrefs.Save ();
-		result = names.Length;
 
-		return result;
+		return names.Length;
 	}
 
 	[System.Serializable]
