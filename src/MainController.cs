@@ -204,7 +204,7 @@ public class MainController : MonoBehaviour
 	int CreateDataBase ()
 	{
 		// Split keeps empty entries, so a trailing ';' adds an empty name.
-		string[] names = txtPersons.text.Split (new char[2]{ ';', ';' });
+		string[] names = txtPersons.text.Split (';');
 		for (int i = 0; i < names.Length; i++) {
 			PlayerPrefs.SetString ("person_name_" + i, names [i]);
 			// Each seeded name starts visible with a 30% chance.
